@@ -1,0 +1,110 @@
+using System;
+using System.Windows.Controls;
+using System.Windows.Threading;
+using System.Windows;
+
+namespace It_Grad
+{
+    /// <summary>
+    /// _x is the top coordinate and _y the left one, so _x bounces between TOP and BOT.
+    /// </summary>
+    public class animball : MainPage
+    {
+        public static Random _rnd = new Random((int)DateTime.Now.Ticks);
+
+        private BallControl _ball;
+        private double _x;
+        private double _y;
+        private double _vx;
+        private double _vy;
+        private double _m;
+
+        public animball(BallControl ball, int x, int y, int vx, int vy, int m)
+        {
+            _ball = ball;
+            _x = x;
+            _y = y;
+            _m = m;
+            _vx = vx;
+            _vy = vy;
+
+        }
+        public void move()
+        {
+            // The bound check runs before the step, so a ball can end up one step past a bound
+            // before it turns back.
+            if (_x < World.TOP) _vx = -_vx;
+            if (_x > World.BOT) _vx = -_vx;
+            if (_y < World.LEFT) _vy = -_vy;
+            if (_y > World.RIGHT) _vy = -_vy;
+
+            _x += _vx;
+            _y += _vy;
+
+            Canvas.SetTop(_ball, _x);
+            Canvas.SetLeft(_ball, _y);
+        }
+        public bool Smash(BallControl bctrl)
+        {
+            double t1, l1, t2, l2, dy, dx, d;
+
+            t1 = (double) _ball.GetValue(Canvas.TopProperty);
+            l1 = (double) _ball.GetValue(Canvas.LeftProperty);
+            t2 = (double) bctrl.GetValue(Canvas.TopProperty);
+            l2 = (double) bctrl.GetValue(Canvas.LeftProperty);
+
+            // The same 25 is taken from both balls, so it cancels out of the distance.
+            t1 -= 25;
+            l1 -= 25;
+            t2 -= 25;
+            l2 -= 25;
+
+            dx = (t2 - t1);
+            dy = (l2 - l1);
+
+            d = Math.Sqrt(dx * dx + dy * dy);
+
+            // Two 50 px balls touch when their centres are 50 px apart or less.
+            if (d <= 50)
+            {
+                return true;
+            }
+
+            return false;
+        }
+
+
+        /// <summary>
+        /// This assumes equal masses. It exchanges the velocity component along the line between
+        /// the centres and leaves the rest unchanged.
+        /// </summary>
+        internal void CollideBall(animball animball)
+        {
+            double dx = this._x - animball._x;
+            double dy = this._y - animball._y;
+            double dvx = this._vx - animball._vx;
+            double dvy = this._vy - animball._vy;
+
+            double r2 = dx * dx + dy * dy;
+            double dist = dvx * dx + dvy * dy;
+
+            // A positive value means the balls are already moving apart, so they are left alone.
+            // This stops an overlapping pair from bouncing again on every tick.
+            if (dist > 0) return;
+
+            // Example: dx=50, dy=0, dvx=-4. Then dist=-200/2500=-0.08 and ddx=-4, so this ball
+            // gains +4 and the other loses 4, which swaps their vx.
+            dist /= r2;
+
+            double ddx = dx * dist;
+            double ddy = dy * dist;
+
+            this._vx -= ddx;
+            this._vy -= ddy;
+            animball._vx += ddx;
+            animball._vy += ddy;
+
+        }
+
+    }
+}
