@@ -16,15 +16,22 @@ namespace It_Grad.Tests
 {
     public class GameTests
     {
-        // Starts the game as the plug-in does and clicks Go; returns the game page.
-        static MainPage StartGame()
+        // Starts the app as the plug-in does, afresh: a game won or paused before leaves PAUSE and
+        // OVER set. Returns the intro page.
+        static StartPage Open()
         {
             MainPage.PAUSE = false;
             MainPage.OVER = false;
             App app = new App();
             Plugin.Start(app);
+            return (StartPage)app.RootVisual;
+        }
+
+        static MainPage StartGame()
+        {
+            StartPage start = Open();
             Plugin.Click("cmdGo");
-            return (MainPage)((StartPage)app.RootVisual).Content;
+            return (MainPage)start.Content;
         }
 
         static T Find<T>(FrameworkElement scope, string name)
@@ -94,9 +101,7 @@ namespace It_Grad.Tests
         [Fact]
         public void Opens_on_the_intro_page_and_Go_opens_the_game_with_eight_balls()
         {
-            App app = new App();
-            Plugin.Start(app);
-            StartPage start = Assert.IsType<StartPage>(app.RootVisual);
+            StartPage start = Open();
             Assert.Equal("IT Grad - The Job Hunt", Find<TextBlock>(start, "txtjobhunt").Text);
             Assert.StartsWith("Look at the poor guy over there !", Find<TextBlock>(start, "lbintro").Text);
             Assert.Equal("Go", Find<Button>(start, "cmdGo").Content);
