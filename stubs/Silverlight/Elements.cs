@@ -1,6 +1,5 @@
 // Stand-in for Silverlight's runtime: the element base types. Nothing is drawn; the live tree is
 // kept so that Loaded, keys, clicks and Plugin.Show reach the elements.
-using System;
 using System.Collections.Generic;
 using System.Windows.Input;
 

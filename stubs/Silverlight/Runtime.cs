@@ -1,6 +1,5 @@
 // Stand-in for Silverlight's runtime: keys, the dispatcher, timers, the frame event and the
 // hosting page's script engine, all driven by Plugin.
-using System.IO;
 
 namespace System.Windows.Input
 {
