@@ -182,9 +182,7 @@ namespace It_Grad
             // inside it.
             if (d >= 49 && d <= 51)
             {
-                // The count never goes below zero, so a visit at zero always wins.
-                if (hit_cnt > 0) { hit_cnt--; }
-
+                // A visit wins only when no hits are left; otherwise it takes one off.
                 if (hit_cnt <= 0)
                 {
                     txtBoard.Text = "Got into " + cmp +   "!!\n" +
@@ -199,6 +197,7 @@ namespace It_Grad
 
                 else
                 {
+                    hit_cnt--;
                     txtBoard.Text = "You are hit [ " + hit_cnt + " ] times by enemies. " +
                                     "Please try again later when your Hit Count is Zero.\n" +
                                     "Thank You for trying at " + cmp + ".\n" + 

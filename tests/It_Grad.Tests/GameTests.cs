@@ -192,15 +192,14 @@ namespace It_Grad.Tests
         {
             MainPage page = StartGame();
             GetHit(page);
-            GetHit(page);
-            Assert.Equal("You are hit : 2 times", Board(page));
+            Assert.Equal("You are hit : 1 times", Board(page));
 
             itstud spud = Find<itstud>(page, "spud");
             Image logo = Find<Image>(page, "imgMicro");
             double logoLeft = Canvas.GetLeft(logo);
             Place(spud, logoLeft + 35 - 20, Canvas.GetTop(logo) + 28 - 50 - 28);
             Plugin.Frame();
-            Assert.StartsWith("You are hit [ 1 ] times by enemies.", Board(page));
+            Assert.StartsWith("You are hit [ 0 ] times by enemies.", Board(page));
             Assert.Contains("Thank You for trying at Microsoft.", Board(page));
 
             double ballTop = Canvas.GetTop(Balls(page)[0]), spudLeft = Canvas.GetLeft(spud);
@@ -215,21 +214,14 @@ namespace It_Grad.Tests
             Plugin.Frame();
             Assert.NotEqual(ballTop, Canvas.GetTop(Balls(page)[0]));
             Assert.True(Canvas.GetLeft(logo) > logoLeft);
-            Assert.Equal("You are hit : 1 times", Board(page));
+            Assert.Equal("You are hit : 0 times", Board(page));
         }
 
         [Fact]
-        public void A_visit_at_one_hit_or_none_wins_and_C_no_longer_resumes()
+        public void A_visit_with_no_hits_left_wins_and_C_no_longer_resumes()
         {
             MainPage page = StartGame();
             Plugin.Frame();
-            Image micro = Find<Image>(page, "imgMicro");
-            Place(Find<itstud>(page, "spud"), Canvas.GetLeft(micro) + 35 - 20, Canvas.GetTop(micro) + 28 - 50 - 28);
-            Plugin.Frame();
-            Assert.StartsWith("Got into Microsoft!!", Board(page));
-
-            page = StartGame();
-            GetHit(page);
             Image google = Find<Image>(page, "imgGoo");
             Place(Find<itstud>(page, "spud"), Canvas.GetLeft(google) + 35 - 50 - 20, Canvas.GetTop(google) + 28 - 28);
             Plugin.Frame();
