@@ -254,17 +254,17 @@ namespace It_Grad
                 d1 = rr.NextDouble();
                 d2 = rr.NextDouble();
                 if (d1 < 0.5)
-                    rdx = -1;
-                else
-                    rdx = 1;
-                if (d2 < 0.5)
                     rdy = -1;
                 else
                     rdy = 1;
+                if (d2 < 0.5)
+                    rdx = -1;
+                else
+                    rdx = 1;
 
                 // Balls start spread out diagonally, each 45 px lower and 25 px further right than
                 // the last. The speed is ±2 on each axis.
-                animball a = new animball(bc, (i*45), (i*25), (2 * rdx), (2 * rdy), 5);
+                animball a = new animball(bc, (i*45), (i*25), (2 * rdy), (2 * rdx), 5);
 
                 ab.Add(a);
             }

@@ -5,21 +5,18 @@ using System.Windows;
 
 namespace It_Grad
 {
-    /// <summary>
-    /// _x is the top coordinate and _y the left one, so _x bounces between TOP and BOT.
-    /// </summary>
     public class animball : MainPage
     {
         public static Random _rnd = new Random((int)DateTime.Now.Ticks);
 
         private BallControl _ball;
-        private double _x;
         private double _y;
-        private double _vx;
+        private double _x;
         private double _vy;
+        private double _vx;
         private double _m;
 
-        public animball(BallControl ball, int x, int y, int vx, int vy, int m)
+        public animball(BallControl ball, int y, int x, int vy, int vx, int m)
         {
             _ball = ball;
             _x = x;
@@ -33,16 +30,16 @@ namespace It_Grad
         {
             // The bound check runs before the step, so a ball can end up one step past a bound
             // before it turns back.
-            if (_x < World.TOP) _vx = -_vx;
-            if (_x > World.BOT) _vx = -_vx;
-            if (_y < World.LEFT) _vy = -_vy;
-            if (_y > World.RIGHT) _vy = -_vy;
+            if (_y < World.TOP) _vy = -_vy;
+            if (_y > World.BOT) _vy = -_vy;
+            if (_x < World.LEFT) _vx = -_vx;
+            if (_x > World.RIGHT) _vx = -_vx;
 
             _x += _vx;
             _y += _vy;
 
-            Canvas.SetTop(_ball, _x);
-            Canvas.SetLeft(_ball, _y);
+            Canvas.SetTop(_ball, _y);
+            Canvas.SetLeft(_ball, _x);
         }
         public bool Smash(BallControl bctrl)
         {
