@@ -158,14 +158,14 @@ namespace It_Grad
             double t1, l1, t2, l2, dy, dx, d;
 
             // The offsets point to the centres: logo 70x56 gives +35/+28, Spud 40x56 gives
-            // +20/+28. Here dx holds the vertical difference and dy the horizontal one.
+            // +20/+28.
             t1 = Canvas.GetTop(i) + 28;
             l1 = Canvas.GetLeft(i) + 35;
             t2 = Canvas.GetTop(spud) + 28;
             l2 = Canvas.GetLeft(spud) + 20;
 
-            dx = (t2 - t1);
-            dy = (l2 - l1);
+            dy = (t2 - t1);
+            dx = (l2 - l1);
 
             d = Math.Sqrt(dx * dx + dy * dy);
             string cmp = "";
@@ -222,8 +222,8 @@ namespace It_Grad
             t2 = Canvas.GetTop(spud) + 28;
             l2 = Canvas.GetLeft(spud) + 20;
 
-            dx = (t2 - t1);
-            dy = (l2 - l1);
+            dy = (t2 - t1);
+            dx = (l2 - l1);
 
             d = Math.Sqrt(dx * dx + dy * dy);
 

@@ -56,8 +56,8 @@ namespace It_Grad
             t2 -= 25;
             l2 -= 25;
 
-            dx = (t2 - t1);
-            dy = (l2 - l1);
+            dy = (t2 - t1);
+            dx = (l2 - l1);
 
             d = Math.Sqrt(dx * dx + dy * dy);
 
