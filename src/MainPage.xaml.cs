@@ -62,7 +62,7 @@ namespace It_Grad
             if (Canvas.GetLeft(spud) > World.RIGHT) { Canvas.SetLeft(spud, World.RIGHT); }
 
             // Spud moves by this many pixels per rendered frame for each held arrow key.
-            int d = 3;
+            int d = World.SPEED;
 
             if (!PAUSE)
             {
