@@ -75,12 +75,12 @@ namespace It_Grad
         /// This assumes equal masses. It exchanges the velocity component along the line between
         /// the centres and leaves the rest unchanged.
         /// </summary>
-        internal void CollideBall(animball animball)
+        internal void CollideBall(animball other)
         {
-            double dx = this._x - animball._x;
-            double dy = this._y - animball._y;
-            double dvx = this._vx - animball._vx;
-            double dvy = this._vy - animball._vy;
+            double dx = this._x - other._x;
+            double dy = this._y - other._y;
+            double dvx = this._vx - other._vx;
+            double dvy = this._vy - other._vy;
 
             double r2 = dx * dx + dy * dy;
             double dist = dvx * dx + dvy * dy;
@@ -98,8 +98,8 @@ namespace It_Grad
 
             this._vx -= ddx;
             this._vy -= ddy;
-            animball._vx += ddx;
-            animball._vy += ddy;
+            other._vx += ddx;
+            other._vy += ddy;
 
         }
 
